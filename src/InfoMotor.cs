@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// Bike info panel on InfoMoto: shows a bike's prices, dollars on Giatien and gold on Giavang, or that it
+/// is bought.
+/// </summary>
+public class InfoMotor : MonoBehaviour {
+	public void GetInfo (int n) {
+		if (MotoState.buyMoto [n - 1]) {
+			GameObject.Find ("Giatien").GetComponent<dfLabel>().Text = "Bought";
+			GameObject.Find ("Giavang").GetComponent<dfLabel>().Text = "Bought";
+		} else {
+			GameObject.Find ("Giatien").GetComponent<dfLabel>().Text = "" + MotoState.costMoneyMoto [n - 1];
+			GameObject.Find ("Giavang").GetComponent<dfLabel>().Text = "" + MotoState.costCoinMoto [n - 1];
+		}
+	}
+}
