@@ -161,7 +161,7 @@ public static class Program {
 		return string.Join (", ", objects.Where (o => o.activeSelf).Select (o => o.name));
 	}
 
-	static string Text (string label) {
+	public static string Text (string label) {
 		return GameObject.Find (label).GetComponent<dfLabel> ().Text;
 	}
 }

@@ -6,12 +6,7 @@ using UnityEngine;
 /// </summary>
 public class InfoMotor : MonoBehaviour {
 	public void GetInfo (int n) {
-		if (MotoState.buyMoto [n - 1]) {
-			GameObject.Find ("Giatien").GetComponent<dfLabel>().Text = "Bought";
-			GameObject.Find ("Giavang").GetComponent<dfLabel>().Text = "Bought";
-		} else {
-			GameObject.Find ("Giatien").GetComponent<dfLabel>().Text = "" + MotoState.costMoneyMoto [n - 1];
-			GameObject.Find ("Giavang").GetComponent<dfLabel>().Text = "" + MotoState.costCoinMoto [n - 1];
-		}
+		GameObject.Find ("Giatien").GetComponent<dfLabel>().Text = MotoState.buyMoto [n - 1] ? "Bought" : "" + MotoState.costMoneyMoto [n - 1];
+		GameObject.Find ("Giavang").GetComponent<dfLabel>().Text = MotoState.buyMoto [n - 1] ? "Bought" : "" + MotoState.costCoinMoto [n - 1];
 	}
 }

@@ -96,9 +96,6 @@ namespace UnityEngine {
 			return gameObject.GetComponent<T> ();
 		}
 
-		public Component GetComponent (string type) {
-			return gameObject.GetComponent (type);
-		}
 	}
 
 	public class MonoBehaviour : Component {

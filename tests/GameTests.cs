@@ -39,10 +39,6 @@ public class GameTests {
 		return output.ToString ();
 	}
 
-	static string Text (string label) {
-		return GameObject.Find (label).GetComponent<dfLabel> ().Text;
-	}
-
 	[Fact]
 	public void QuitDialogOpensTheDrawnBannersPageWhenTapped () {
 		QuitView quit = Program.QuitDialog ();
@@ -77,18 +73,18 @@ public class GameTests {
 		Program.Tap (shop, "bt_nextxe");
 		Assert.Equal ("moto1", Program.Active (motos));
 		Assert.Equal (-5, shop.moto1.transform.position.x);
-		Assert.Equal ("Bought", Text ("Giavang"));
+		Assert.Equal ("Bought", Program.Text ("Giavang"));
 		Program.Frames (30);
 		Assert.InRange (shop.moto1.transform.position.x, 0, 0.2f);
 		Program.Tap (shop, "bt_backxe");
 		Assert.Equal ("moto6", Program.Active (motos));
 		Assert.Equal (5, shop.moto6.transform.position.x);
-		Assert.Equal ("5000", Text ("Giatien"));
-		Assert.Equal ("50000", Text ("Giavang"));
+		Assert.Equal ("5000", Program.Text ("Giatien"));
+		Assert.Equal ("50000", Program.Text ("Giavang"));
 		Program.Frames (30);
 		Assert.InRange (shop.moto6.transform.position.x, -0.2f, 0);
-		Assert.Equal ("1,234,567", Text ("Sovang"));
-		Assert.Equal ("0", Text ("Sotien"));
+		Assert.Equal ("1,234,567", Program.Text ("Sovang"));
+		Assert.Equal ("0", Program.Text ("Sotien"));
 	}
 
 	[Fact]
@@ -104,7 +100,7 @@ public class GameTests {
 		Assert.Equal (5000, MotoState.gold);
 		Assert.Equal (new[]{ true, true, true, false, false, false }, MotoState.buyMoto);
 		Assert.True (GameObject.Find ("hieuung_phaohoa(Clone)"));
-		Assert.Equal ("Bought", Text ("Giatien"));
+		Assert.Equal ("Bought", Program.Text ("Giatien"));
 		MotoState.state_moto = 4;
 		Program.Tap (shop, "Muatien");
 		Program.Tap (shop, "Muavang");
@@ -202,7 +198,7 @@ public class GameTests {
 		Program.Tap (shield, "ImageShield");
 		Program.Tap (shield, "ImageShield");
 		Assert.Equal (1, MotoState.soluongkhien);
-		Assert.Equal ("1", Text ("NumbShield"));
+		Assert.Equal ("1", Program.Text ("NumbShield"));
 		Program.Frames (245);
 		Assert.True (bike.sudungkhien);
 		Program.Frames (10);
@@ -219,7 +215,7 @@ public class GameTests {
 		Program.StartScene ();
 		MotoState.distance = 1000;
 		Program.Frames (1);
-		Assert.Equal ("Run 1000 m", Text ("Thongbao"));
+		Assert.Equal ("Run 1000 m", Program.Text ("Thongbao"));
 		Assert.Equal (1, Thongbao.stateDistance);
 		Assert.True (File.Exists (Path.Combine (Application.persistentDataPath, "achistateDistance")));
 		Program.Frames (40);
@@ -233,7 +229,7 @@ public class GameTests {
 		Assert.Equal (1, Thongbao.stateKill);
 		Program.Frames (10);
 		Assert.Equal (6, Thongbao.stateKill);
-		Assert.Equal ("Kill 1000 motors", Text ("Thongbao"));
+		Assert.Equal ("Kill 1000 motors", Program.Text ("Thongbao"));
 	}
 
 	[Fact]
