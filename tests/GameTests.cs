@@ -242,7 +242,9 @@ public class GameTests {
 			MotoState.state_coldWeapon = state;
 			MotoState.state_hotWeapon = state;
 			Program.Frames (1);
-			Assert.Equal (melee [System.Math.Min (state, 4) - 1] + ", sung" + System.Math.Min (state, 4), Program.Active (weapons));
+			// 5 is outside 1 to 4, so state 4's weapons stay shown.
+			int shown = System.Math.Min (state, 4);
+			Assert.Equal (melee [shown - 1] + ", sung" + shown, Program.Active (weapons));
 		}
 	}
 
