@@ -28,7 +28,7 @@ public class ShopControl : MonoBehaviour {
 	/// </summary>
 	private static int rewardCounter = 0;
 	void Start () {
-		// These handlers are attached on every Start and never detached.
+		// These handlers are attached on every Start and detached in OnDestroy.
 		Chartboost.didFailToLoadRewardedVideo += CBLoadFailed;
 		Chartboost.didCompleteRewardedVideo += rewardCoins;
 		// state_moto is 1-based; values outside 1 to 6 leave every bike as it was.
@@ -80,6 +80,11 @@ public class ShopControl : MonoBehaviour {
 			moto4.SetActive(false);
 			moto6.SetActive(true);
 		}
+	}
+
+	void OnDestroy () {
+		Chartboost.didFailToLoadRewardedVideo -= CBLoadFailed;
+		Chartboost.didCompleteRewardedVideo -= rewardCoins;
 	}
 
 	/// <summary>

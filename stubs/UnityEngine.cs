@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine (UnityEngine), which is not rebuilt here: the plain objects, components and
 // static settings in which the scripts run as they do in Unity. The host (example/, tests/) builds the
-// objects, sets Time, Input and Screen, and runs Start, Update, FixedUpdate and OnGUI through SendMessage.
+// objects, sets Time, Input and Screen, and runs Start, Update, FixedUpdate and OnGUI through SendMessage;
+// Application.LoadLevel sends OnDestroy to the scene's objects and clears the scene.
 // Nothing is rendered or heard: drawing and sound are printed to the console.
 using System.Collections.Generic;
 using System.IO;
@@ -190,11 +191,13 @@ namespace UnityEngine {
 		}
 
 		/// <summary>
-		/// Clears the scene's objects, as a level load does; the level's own objects are the host's to build.
+		/// Destroys the scene's objects, as a level load does; the level's own objects are the host's to build.
 		/// </summary>
 		public static void LoadLevel (string name) {
 			loadedLevelName = name;
 			Debug.Log ("Load level " + name);
+			foreach (GameObject o in GameObject.scene.ToArray ())
+				o.SendMessage ("OnDestroy");
 			GameObject.scene.Clear ();
 		}
 	}

@@ -122,6 +122,12 @@ public class GameTests {
 		Chartboost.didFailToLoadRewardedVideo (CBLocation.ItemStore, CBImpressionError.NoAdFound);
 		Assert.Contains ("Unity Ads", Output (() => Program.Tap (shop, "FreeCoin")));
 		Assert.Equal (40, MotoState.dola);
+		// A shop left and loaded again keeps only the live shop's handlers.
+		Application.LoadLevel ("Test");
+		Program.BikeShop ();
+		Program.StartScene ();
+		Assert.Single (Chartboost.didCompleteRewardedVideo.GetInvocationList ());
+		Assert.Single (Chartboost.didFailToLoadRewardedVideo.GetInvocationList ());
 	}
 
 	[Fact]
