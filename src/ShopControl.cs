@@ -269,7 +269,7 @@ public class ShopControl : MonoBehaviour {
 	{
 		if(control.name == "FreeCoin")
 		{
-			((SoundClick)GameObject.Find("Camera2").GetComponent("SoundClick")).play_click();
+			GameObject.Find("Camera2").GetComponent<SoundClick>().play_click();
 			// Resets the one-reward guard before a new video is shown.
 			rewardCounter = 0;
 			if (!showCBVideo()){
@@ -277,7 +277,7 @@ public class ShopControl : MonoBehaviour {
 			}
 		}
 		if (control.name == "Muatien") {
-			((SoundClick)GameObject.Find("Camera2").GetComponent("SoundClick")).play_click();
+			GameObject.Find("Camera2").GetComponent<SoundClick>().play_click();
 			// Prices are indexed by state_moto - 1, so state_moto must be 1 to 6.
 			if (MotoState.dola >= MotoState.costMoneyMoto[MotoState.state_moto - 1]) {
 					MotoState.dola -= MotoState.costMoneyMoto [MotoState.state_moto - 1];
@@ -298,7 +298,7 @@ public class ShopControl : MonoBehaviour {
 		}
 		if(control.name== "Muavang")
 		{
-			((SoundClick)GameObject.Find("Camera2").GetComponent("SoundClick")).play_click();
+			GameObject.Find("Camera2").GetComponent<SoundClick>().play_click();
 			if(MotoState.gold >= MotoState.costCoinMoto[MotoState.state_moto - 1])
 			{
 					MotoState.gold -= MotoState.costCoinMoto[MotoState.state_moto - 1];
@@ -317,7 +317,7 @@ public class ShopControl : MonoBehaviour {
 			}
 		}
 		if (control.name == "Bt_go") {
-			((SoundClick)GameObject.Find("Camera2").GetComponent("SoundClick")).play_click();
+			GameObject.Find("Camera2").GetComponent<SoundClick>().play_click();
 			// Only a bought bike can be taken on to the next scene.
 			if (MotoState.buyMoto[MotoState.state_moto - 1] == true) {
 				AutoFade.LoadLevel("Shop", 0.5f, 0.5f, Color.black);
@@ -327,18 +327,18 @@ public class ShopControl : MonoBehaviour {
 			}
 		}
 		if (control.name == "Bt_back") {
-			((SoundClick)GameObject.Find("Camera2").GetComponent("SoundClick")).play_click();
+			GameObject.Find("Camera2").GetComponent<SoundClick>().play_click();
 			AutoFade.LoadLevel("Menu", 0.5f, 0.5f, Color.black);
 			LoadInfo.SaveInfo (1);
 		}
 		if (control.name == "Bt_achievement") {
-			((SoundClick)GameObject.Find("Camera2").GetComponent("SoundClick")).play_click();
+			GameObject.Find("Camera2").GetComponent<SoundClick>().play_click();
 			MotoState.check_achievement_view = 2;
 			AutoFade.LoadLevel("Achievement", 0.5f, 0.5f, Color.black);
 			LoadInfo.SaveInfo (1);
 		}
 		if (control.name == "bt_backxe") {
-			((SoundClick)GameObject.Find("Camera2").GetComponent("SoundClick")).play_click();
+			GameObject.Find("Camera2").GetComponent<SoundClick>().play_click();
 			// Back cycles 1 to 6 and back round, and puts the new bike at x = 5 so Update slides
 			// it in.
 			check_back_next = 1;
@@ -388,7 +388,7 @@ public class ShopControl : MonoBehaviour {
 			GameObject.Find("InfoMoto").GetComponent<InfoMotor>().GetInfo(MotoState.state_moto);
 		}
 		if (control.name == "bt_nextxe") {
-			((SoundClick)GameObject.Find("Camera2").GetComponent("SoundClick")).play_click();
+			GameObject.Find("Camera2").GetComponent<SoundClick>().play_click();
 			// Next cycles 6 to 1, and puts the new bike at x = -5 so Update slides it in.
 			check_back_next = 2;
 			if(MotoState.state_moto == 1)

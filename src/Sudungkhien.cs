@@ -25,10 +25,10 @@ public class Sudungkhien : MonoBehaviour {
 		// Only works during play, when the game is not paused (timeScale 1), and when no shield is
 		// already active, so a second tap cannot spend another shield.
 		if (control.name == "ImageShield" && GameOverScrip.state == GameOverScrip.GAME_PLAY && Time.timeScale == 1 && 
-            !((BikeControler)GameObject.Find("Motorcycle").GetComponent("BikeControler")).sudungkhien) {
+            !GameObject.Find("Motorcycle").GetComponent<BikeControler>().sudungkhien) {
 			MotoState.soluongkhien --;
-			((BikeControler)GameObject.Find("Motorcycle").GetComponent("BikeControler")).sudungkhien = true;
-			((BikeControler)GameObject.Find("Motorcycle").GetComponent("BikeControler")).thoigianbaove = 5;
+			GameObject.Find("Motorcycle").GetComponent<BikeControler>().sudungkhien = true;
+			GameObject.Find("Motorcycle").GetComponent<BikeControler>().thoigianbaove = 5;
 
 			GameObject.Find ("NumbShield").GetComponent<dfLabel>().Text = "" + MotoState.soluongkhien;
 		}

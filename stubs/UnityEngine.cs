@@ -62,10 +62,6 @@ namespace UnityEngine {
 			return components.Find (c => c is T) as T;
 		}
 
-		public Component GetComponent (string type) {
-			return components.Find (c => c.GetType ().Name == type);
-		}
-
 		public void SetActive (bool value) {
 			activeSelf = value;
 		}
