@@ -8,7 +8,7 @@ public class QuitView : MonoBehaviour {
 	public Texture2D khungPause;
 	public Font myFont;
 	/// <summary>
-	/// Must match the banner rectangle drawn in OnGUI, since taps are tested against this rect.
+	/// The banner rectangle, drawn in OnGUI and tested against taps.
 	/// </summary>
 	Rect rect = new Rect(30,244,420,252);
 	public Texture2D[] banner;
@@ -32,7 +32,7 @@ public class QuitView : MonoBehaviour {
 		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity,
 		                           new Vector3(Screen.width / 480.0f, Screen.height / 800.0f, 1));
 		GUI.DrawTexture(new Rect(0, 145, 480, 510), khungPause);
-		GUI.DrawTexture (new Rect (30, 244, 420, 252), banner[state]);
+		GUI.DrawTexture (rect, banner[state]);
 		GUI.Label (new Rect (50, 205, 10, 10), "Maybe You Like It?!", guiStyle);
 		GUI.Label (new Rect (125, 495, 10, 10), "Quit Game?", guiStyle);
 	}
